@@ -1,0 +1,15 @@
+namespace GameBrowser
+{
+    internal static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new gameBrowserForm());
+        }
+    }
+}
