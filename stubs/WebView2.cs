@@ -1,8 +1,10 @@
 // Stand-in for the WebView2 browser runtime (the Edge engine, Windows only) and its WinForms control,
 // used where the program is not built on Windows. It keeps the real names and only the members that
 // the form uses. It reads documents with WebClient but renders nothing and runs no JavaScript: script
-// and zoom are written to standard output instead.
+// and zoom are written to standard output instead. Like the real runtime it starts a browser process
+// named msedgewebview2 (here a copy of /bin/cat waiting on its input) for the audio stand-in to find.
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -13,6 +15,7 @@ namespace Microsoft.Web.WebView2.WinForms
     public class WebView2 : Control, ISupportInitialize
     {
         double zoomFactor = 1;
+        Process browser;
 
         public bool AllowExternalDrop { get; set; }
 
@@ -41,6 +44,12 @@ namespace Microsoft.Web.WebView2.WinForms
             if (CoreWebView2 == null)
             {
                 CoreWebView2 = new CoreWebView2(this);
+                var program = Path.Combine(Path.GetTempPath(), "msedgewebview2");
+                if (!File.Exists(program))
+                {
+                    File.Copy("/bin/cat", program);
+                }
+                browser = Process.Start(new ProcessStartInfo(program) { UseShellExecute = false, RedirectStandardInput = true });
             }
             return Task.CompletedTask;
         }
@@ -49,6 +58,18 @@ namespace Microsoft.Web.WebView2.WinForms
         {
             Console.WriteLine("WebView2 stand-in: ExecuteScriptAsync " + script.Replace("\r", "").Replace("\n", " ").Trim());
             return Task.FromResult("null");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && browser != null)
+            {
+                browser.Kill();
+                browser.WaitForExit();
+                browser.Dispose();
+                browser = null;
+            }
+            base.Dispose(disposing);
         }
 
         public void BeginInit() { }

@@ -2,6 +2,7 @@ using System.Reflection;
 using System.Xml;
 using GameBrowser;
 using Microsoft.Web.WebView2.WinForms;
+using NAudio.CoreAudioApi;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -37,6 +38,14 @@ namespace GameBrowser.Tests
         T Find<T>(string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
         WebView2 View => Find<WebView2>("webView21");
+
+        // The audio session of the form's web view process, as the default render device shows it now.
+        static SimpleAudioVolume WebViewSession()
+        {
+            var processId = System.Diagnostics.Process.GetProcessesByName("msedgewebview2").Single().Id;
+            var sessions = new MMDeviceEnumerator().GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia).AudioSessionManager.Sessions;
+            return Enumerable.Range(0, sessions.Count).Select(i => sessions[i]).Single(session => session.GetProcessID == processId).SimpleAudioVolume;
+        }
 
         static void Raise(Control control, string method, EventArgs args) =>
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null)
@@ -252,6 +261,32 @@ namespace GameBrowser.Tests
                 new[] { "windowWidthNum", "windowHeightNum", "framePositionXNum", "framePositionYNum" }.Select(n => Find<NumericUpDown>(n).Value));
             Assert.Equal("125 %", Find<TextBox>("zoomValueBox").Text);
             Assert.Equal(1.25, View.ZoomFactor, 6);
+        }
+
+        [Fact]
+        public void VolumeBarSetsTheWebViewSessionVolume()
+        {
+            var volumeBar = Find<TrackBar>("volumeBar");
+            volumeBar.Value = 40;
+
+            Raise(volumeBar, "OnScroll", EventArgs.Empty);
+
+            Assert.Equal("40", Find<Label>("soundVolumeValue").Text);
+            Assert.Equal(0.4f, WebViewSession().Volume);
+        }
+
+        [Fact]
+        public void MuteButtonTogglesTheWebViewSessionAndItsIcon()
+        {
+            var muteButton = Find<Button>("muteButton");
+
+            muteButton.PerformClick();
+            Assert.True(WebViewSession().Mute);
+            Assert.Equal("🔇", muteButton.Text);
+
+            muteButton.PerformClick();
+            Assert.False(WebViewSession().Mute);
+            Assert.Equal("🔊", muteButton.Text);
         }
     }
 }
