@@ -102,7 +102,7 @@ namespace Microsoft.Web.WebView2.Core
             Source = address.AbsoluteUri;
             Task.Run(() =>
             {
-                string title = Source;
+                string title = address.AbsoluteUri;
                 bool success = false;
                 try
                 {
