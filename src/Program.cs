@@ -8,6 +8,7 @@ namespace GameBrowser
         [STAThread]
         static void Main()
         {
+            Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new gameBrowserForm());
         }

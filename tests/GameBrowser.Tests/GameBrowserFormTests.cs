@@ -136,12 +136,12 @@ namespace GameBrowser.Tests
         public void TextThatIsNoAddressShowsTheMessageThenSearchesForIt()
         {
             var urlBox = Find<TextBox>("urlBox");
-            urlBox.Text = "kancolle";
+            urlBox.Text = "puzzle";
 
             var messages = ClosingMessageBoxes(() => Raise(urlBox, "OnKeyUp", new KeyEventArgs(Keys.Enter)));
 
             Assert.Equal(new[] { "ゲームサイトが見つかりませんでした。入力単語でGoogle検索します" }, messages);
-            Assert.Equal("https://www.google.com/search?q=kancolle", View.CoreWebView2.Source);
+            Assert.Equal("https://www.google.com/search?q=puzzle", View.CoreWebView2.Source);
         }
 
         [Fact]
