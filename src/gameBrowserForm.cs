@@ -388,10 +388,11 @@ namespace GameBrowser
         private void muteButton_Click(object sender, EventArgs e)
         {
             Process[] ps = Process.GetProcessesByName("msedgewebview2");
+            Boolean mute = !muteFlg;
             for (int i = ps.Length; i > 0; i--)
             {
                 int processId = ps[i - 1].Id;
-                ChangeMuteApplication(processId);
+                ChangeMuteApplication(processId, mute);
             }
 
         }
@@ -431,7 +432,7 @@ namespace GameBrowser
         }
 
 
-        private void ChangeMuteApplication(int processId)
+        private void ChangeMuteApplication(int processId, Boolean mute)
         {
             try
             {
@@ -445,12 +446,12 @@ namespace GameBrowser
                     var session = sessions[i];
                     if (session.GetProcessID == processId)
                     {
-                        // The new mute state is the opposite of the shared flag. The flag flips
-                        // after each session that matches.
-                        session.SimpleAudioVolume.Mute = !muteFlg;
-                        if (muteFlg == false) { muteButton.Text = "🔇"; }
+                        // Every matching session gets the same new mute state, the opposite of
+                        // the shared flag when the button was clicked, and the flag keeps it.
+                        session.SimpleAudioVolume.Mute = mute;
+                        if (mute == true) { muteButton.Text = "🔇"; }
                         else { muteButton.Text = "🔊"; }
-                        muteFlg = !muteFlg;
+                        muteFlg = mute;
                         break;
                     }
                 }

@@ -39,12 +39,12 @@ namespace GameBrowser.Tests
 
         WebView2 View => Find<WebView2>("webView21");
 
-        // The audio session of the form's web view process, as the default render device shows it now.
-        static SimpleAudioVolume WebViewSession()
+        // The audio sessions of the web view processes, as the default render device shows them now.
+        static List<SimpleAudioVolume> WebViewSessions()
         {
-            var processId = System.Diagnostics.Process.GetProcessesByName("msedgewebview2").Single().Id;
+            var processIds = System.Diagnostics.Process.GetProcessesByName("msedgewebview2").Select(p => (uint)p.Id).ToList();
             var sessions = new MMDeviceEnumerator().GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia).AudioSessionManager.Sessions;
-            return Enumerable.Range(0, sessions.Count).Select(i => sessions[i]).Single(session => session.GetProcessID == processId).SimpleAudioVolume;
+            return Enumerable.Range(0, sessions.Count).Select(i => sessions[i]).Where(session => processIds.Contains(session.GetProcessID)).Select(session => session.SimpleAudioVolume).ToList();
         }
 
         static void Raise(Control control, string method, EventArgs args) =>
@@ -272,21 +272,27 @@ namespace GameBrowser.Tests
             Raise(volumeBar, "OnScroll", EventArgs.Empty);
 
             Assert.Equal("40", Find<Label>("soundVolumeValue").Text);
-            Assert.Equal(0.4f, WebViewSession().Volume);
+            Assert.Equal(0.4f, WebViewSessions().Single().Volume);
         }
 
         [Fact]
-        public void MuteButtonTogglesTheWebViewSessionAndItsIcon()
+        public void MuteButtonTogglesEveryWebViewSessionAndItsIcon()
         {
             var muteButton = Find<Button>("muteButton");
 
-            muteButton.PerformClick();
-            Assert.True(WebViewSession().Mute);
-            Assert.Equal("🔇", muteButton.Text);
+            // A second form's web view adds a second msedgewebview2 process with its own session.
+            using (new gameBrowserForm())
+            {
+                Assert.Equal(2, WebViewSessions().Count);
 
-            muteButton.PerformClick();
-            Assert.False(WebViewSession().Mute);
-            Assert.Equal("🔊", muteButton.Text);
+                muteButton.PerformClick();
+                Assert.All(WebViewSessions(), session => Assert.True(session.Mute));
+                Assert.Equal("🔇", muteButton.Text);
+
+                muteButton.PerformClick();
+                Assert.All(WebViewSessions(), session => Assert.False(session.Mute));
+                Assert.Equal("🔊", muteButton.Text);
+            }
         }
     }
 }
