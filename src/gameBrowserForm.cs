@@ -273,6 +273,7 @@ namespace GameBrowser
                 {
                     webView21.CoreWebView2.Navigate(urlBox.Text);
 
+                    webView21.CoreWebView2.NavigationCompleted -= webView2_NavigationCompleted;
                     webView21.CoreWebView2.NavigationCompleted += webView2_NavigationCompleted;
                 }
                 catch
@@ -280,6 +281,7 @@ namespace GameBrowser
                     MessageBox.Show("ゲームサイトが見つかりませんでした。入力単語でGoogle検索します");
                     string serach = "https://www.google.com/search?q=" + urlBox.Text;
                     webView21.CoreWebView2.Navigate(serach);
+                    webView21.CoreWebView2.NavigationCompleted -= webView2_NavigationCompleted;
                     webView21.CoreWebView2.NavigationCompleted += webView2_NavigationCompleted;
                 }
             }
