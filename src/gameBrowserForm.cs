@@ -297,9 +297,9 @@ namespace GameBrowser
 
         private void framePositionXNum_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Any key other than a digit is swallowed, so typed values cannot be negative. The
-            // spinner arrows can still reach the -3000 Minimum.
-            if (!('0' <= e.KeyChar && e.KeyChar <= '9') || '-' == e.KeyChar)
+            // Any key other than a digit or Backspace is swallowed, so typed values cannot be
+            // negative. The spinner arrows can still reach the -3000 Minimum.
+            if (!('0' <= e.KeyChar && e.KeyChar <= '9' || '\b' == e.KeyChar) || '-' == e.KeyChar)
             {
                 e.Handled = true;
             }
@@ -307,7 +307,7 @@ namespace GameBrowser
 
         private void framePositionYNum_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!('0' <= e.KeyChar && e.KeyChar <= '9') || '-' == e.KeyChar)
+            if (!('0' <= e.KeyChar && e.KeyChar <= '9' || '\b' == e.KeyChar) || '-' == e.KeyChar)
             {
                 e.Handled = true;
             }
@@ -315,7 +315,7 @@ namespace GameBrowser
 
         private void windowWidthNum_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!('0' <= e.KeyChar && e.KeyChar <= '9') || '-' == e.KeyChar)
+            if (!('0' <= e.KeyChar && e.KeyChar <= '9' || '\b' == e.KeyChar) || '-' == e.KeyChar)
             {
                 e.Handled = true;
             }
@@ -323,7 +323,7 @@ namespace GameBrowser
 
         private void windowHeightNum_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!('0' <= e.KeyChar && e.KeyChar <= '9') || '-' == e.KeyChar)
+            if (!('0' <= e.KeyChar && e.KeyChar <= '9' || '\b' == e.KeyChar) || '-' == e.KeyChar)
             {
                 e.Handled = true;
             }
