@@ -10,14 +10,19 @@ namespace NAudio.CoreAudioApi
 
     public enum Role { Multimedia }
 
-    public class MMDeviceEnumerator
+    // Disposable like the real enumerator and device; the stand-in holds no device handle to release.
+    public class MMDeviceEnumerator : IDisposable
     {
         public MMDevice GetDefaultAudioEndpoint(DataFlow dataFlow, Role role) => new MMDevice();
+
+        public void Dispose() { }
     }
 
-    public class MMDevice
+    public class MMDevice : IDisposable
     {
         public AudioSessionManager AudioSessionManager { get; } = new AudioSessionManager();
+
+        public void Dispose() { }
     }
 
     public class AudioSessionManager
