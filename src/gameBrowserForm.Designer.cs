@@ -47,7 +47,7 @@ namespace GameBrowser
             groupBox2 = new GroupBox();
             zoomGroup = new GroupBox();
             zoomDownButton = new Button();
-            zuumUpButton = new Button();
+            zoomUpButton = new Button();
             zoomValueBox = new TextBox();
             volumeBar = new TrackBar();
             soundVolumeLabel = new Label();
@@ -256,7 +256,7 @@ namespace GameBrowser
             // zoomGroup
             // 
             zoomGroup.Controls.Add(zoomDownButton);
-            zoomGroup.Controls.Add(zuumUpButton);
+            zoomGroup.Controls.Add(zoomUpButton);
             zoomGroup.Controls.Add(zoomValueBox);
             zoomGroup.Location = new Point(436, 41);
             zoomGroup.Name = "zoomGroup";
@@ -275,16 +275,16 @@ namespace GameBrowser
             zoomDownButton.UseVisualStyleBackColor = true;
             zoomDownButton.Click += zoomDownButton_Click;
             // 
-            // zuumUpButton
+            // zoomUpButton
             // 
-            zuumUpButton.Font = new Font("Yu Gothic UI", 9F);
-            zuumUpButton.Location = new Point(98, 26);
-            zuumUpButton.Name = "zuumUpButton";
-            zuumUpButton.Size = new Size(23, 23);
-            zuumUpButton.TabIndex = 1;
-            zuumUpButton.Text = "+";
-            zuumUpButton.UseVisualStyleBackColor = true;
-            zuumUpButton.Click += zuumUpButton_Click;
+            zoomUpButton.Font = new Font("Yu Gothic UI", 9F);
+            zoomUpButton.Location = new Point(98, 26);
+            zoomUpButton.Name = "zoomUpButton";
+            zoomUpButton.Size = new Size(23, 23);
+            zoomUpButton.TabIndex = 1;
+            zoomUpButton.Text = "+";
+            zoomUpButton.UseVisualStyleBackColor = true;
+            zoomUpButton.Click += zoomUpButton_Click;
             // 
             // zoomValueBox
             // 
@@ -390,7 +390,7 @@ namespace GameBrowser
         private GroupBox groupBox2;
         private GroupBox zoomGroup;
         private Button zoomDownButton;
-        private Button zuumUpButton;
+        private Button zoomUpButton;
         private TextBox zoomValueBox;
         private TrackBar volumeBar;
         private Label soundVolumeLabel;

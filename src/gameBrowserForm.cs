@@ -329,7 +329,7 @@ namespace GameBrowser
             }
         }
 
-        private void zuumUpButton_Click(object sender, EventArgs e)
+        private void zoomUpButton_Click(object sender, EventArgs e)
         {
             double zoom = zoomValueUnitOff(zoomValueBox.Text);
 

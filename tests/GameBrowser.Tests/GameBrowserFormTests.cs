@@ -189,7 +189,7 @@ namespace GameBrowser.Tests
         {
             var zoomBox = Find<TextBox>("zoomValueBox");
 
-            Find<Button>("zuumUpButton").PerformClick();
+            Find<Button>("zoomUpButton").PerformClick();
             Assert.Equal("101 %", zoomBox.Text);
             Assert.Equal(1.01, View.ZoomFactor, 6);
 
@@ -221,7 +221,7 @@ namespace GameBrowser.Tests
             Find<NumericUpDown>("windowHeightNum").Value = 10;
             Find<NumericUpDown>("framePositionXNum").Value = 5;
             Find<NumericUpDown>("framePositionYNum").Value = 7;
-            Find<Button>("zuumUpButton").PerformClick();
+            Find<Button>("zoomUpButton").PerformClick();
             var saves = Find<ComboBox>("saveComboBox");
             saves.SelectedIndex = 3;
 
