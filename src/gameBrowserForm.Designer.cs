@@ -303,7 +303,7 @@ namespace GameBrowser
             volumeBar.Size = new Size(88, 45);
             volumeBar.TabIndex = 0;
             volumeBar.Value = 100;
-            volumeBar.Scroll += trackBar1_Scroll;
+            volumeBar.Scroll += volumeBar_Scroll;
             // 
             // soundVolumeLabel
             // 

@@ -374,7 +374,7 @@ namespace GameBrowser
             return (double.Parse(result));
         }
 
-        private void trackBar1_Scroll(object sender, EventArgs e)
+        private void volumeBar_Scroll(object sender, EventArgs e)
         {
 
             soundVolumeValue.Text = volumeBar.Value.ToString();
