@@ -44,7 +44,7 @@ namespace GameBrowser
             loadButton = new Button();
             windowSizeGroup = new GroupBox();
             displayPositionGroup = new GroupBox();
-            groupBox2 = new GroupBox();
+            saveLoadGroup = new GroupBox();
             zoomGroup = new GroupBox();
             zoomDownButton = new Button();
             zoomUpButton = new Button();
@@ -60,7 +60,7 @@ namespace GameBrowser
             ((System.ComponentModel.ISupportInitialize)framePositionXNum).BeginInit();
             windowSizeGroup.SuspendLayout();
             displayPositionGroup.SuspendLayout();
-            groupBox2.SuspendLayout();
+            saveLoadGroup.SuspendLayout();
             zoomGroup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)volumeBar).BeginInit();
             SuspendLayout();
@@ -241,17 +241,17 @@ namespace GameBrowser
             displayPositionGroup.TabStop = false;
             displayPositionGroup.Text = "ゲーム画面位置";
             // 
-            // groupBox2
+            // saveLoadGroup
             // 
-            groupBox2.Controls.Add(loadButton);
-            groupBox2.Controls.Add(saveComboBox);
-            groupBox2.Controls.Add(saveButton);
-            groupBox2.Location = new Point(748, 41);
-            groupBox2.Name = "groupBox2";
-            groupBox2.Size = new Size(414, 57);
-            groupBox2.TabIndex = 17;
-            groupBox2.TabStop = false;
-            groupBox2.Text = "保存・読み込み";
+            saveLoadGroup.Controls.Add(loadButton);
+            saveLoadGroup.Controls.Add(saveComboBox);
+            saveLoadGroup.Controls.Add(saveButton);
+            saveLoadGroup.Location = new Point(748, 41);
+            saveLoadGroup.Name = "saveLoadGroup";
+            saveLoadGroup.Size = new Size(414, 57);
+            saveLoadGroup.TabIndex = 17;
+            saveLoadGroup.TabStop = false;
+            saveLoadGroup.Text = "保存・読み込み";
             // 
             // zoomGroup
             // 
@@ -344,7 +344,7 @@ namespace GameBrowser
             Controls.Add(soundVolumeLabel);
             Controls.Add(volumeBar);
             Controls.Add(zoomGroup);
-            Controls.Add(groupBox2);
+            Controls.Add(saveLoadGroup);
             Controls.Add(displayPositionGroup);
             Controls.Add(windowSizeGroup);
             Controls.Add(openButton);
@@ -361,7 +361,7 @@ namespace GameBrowser
             windowSizeGroup.PerformLayout();
             displayPositionGroup.ResumeLayout(false);
             displayPositionGroup.PerformLayout();
-            groupBox2.ResumeLayout(false);
+            saveLoadGroup.ResumeLayout(false);
             zoomGroup.ResumeLayout(false);
             zoomGroup.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)volumeBar).EndInit();
@@ -387,7 +387,7 @@ namespace GameBrowser
         private Button loadButton;
         private GroupBox windowSizeGroup;
         private GroupBox displayPositionGroup;
-        private GroupBox groupBox2;
+        private GroupBox saveLoadGroup;
         private GroupBox zoomGroup;
         private Button zoomDownButton;
         private Button zoomUpButton;
