@@ -279,8 +279,8 @@ namespace GameBrowser
                 catch
                 {
                     MessageBox.Show("ゲームサイトが見つかりませんでした。入力単語でGoogle検索します");
-                    string serach = "https://www.google.com/search?q=" + Uri.EscapeDataString(urlBox.Text);
-                    webView21.CoreWebView2.Navigate(serach);
+                    string search = "https://www.google.com/search?q=" + Uri.EscapeDataString(urlBox.Text);
+                    webView21.CoreWebView2.Navigate(search);
                     webView21.CoreWebView2.NavigationCompleted -= webView2_NavigationCompleted;
                     webView21.CoreWebView2.NavigationCompleted += webView2_NavigationCompleted;
                 }
