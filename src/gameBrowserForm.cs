@@ -62,29 +62,17 @@ namespace GameBrowser
 
         private void windowHeightNum_ValueChanged(object sender, EventArgs e)
         {
-            int increaseHeight = (int)windowHeightNum.Value;
             // The window and the web view grow by the same amount, so the margins around the view
             // stay fixed.
-            int size1 = windowHeightSize + (int)windowHeightNum.Value;
-            int size2 = this.Size.Width;
-
-            int size3 = frameHeightSize + (int)windowHeightNum.Value;
-            int size4 = webView21.Width;
-
-            this.Size = new Size(size2, size1);
-            webView21.Size = new Size(size4, size3);
+            this.Size = new Size(this.Size.Width, windowHeightSize + (int)windowHeightNum.Value);
+            webView21.Size = new Size(webView21.Width, frameHeightSize + (int)windowHeightNum.Value);
         }
 
         private void windowWidthNum_ValueChanged(object sender, EventArgs e)
         {
 
-            int size1 = this.Size.Height;
-            int size2 = windowWidthSize + (int)windowWidthNum.Value;
-            int size3 = webView21.Height;
-            int size4 = frameWidthSize + (int)windowWidthNum.Value;
-
-            this.Size = new Size(size2, size1);
-            webView21.Size = new Size(size4, size3);
+            this.Size = new Size(windowWidthSize + (int)windowWidthNum.Value, this.Size.Height);
+            webView21.Size = new Size(frameWidthSize + (int)windowWidthNum.Value, webView21.Height);
         }
 
         private void framePositionYNum_ValueChanged(object sender, EventArgs e)
