@@ -81,7 +81,6 @@ namespace GameBrowser
             // Both axes are always sent together, so a change to either spinner scrolls to the
             // full (X, Y) pair.
             script.AppendLine("window.scrollTo(" + framePositionXNum.Value.ToString() + ", " + framePositionYNum.Value.ToString() + ");");
-            string script2 = "window.scrollTo(" + framePositionXNum.Value.ToString() + ", " + framePositionYNum.Value.ToString() + ");";
 
             webView21.ExecuteScriptAsync(script.ToString());
 
